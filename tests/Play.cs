@@ -1,0 +1,33 @@
+// Plays the example's scenes as a player would; the engine stand-in is one scene at a time, so the tests run one by one.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	/// <summary>Loads the level and runs the commands; the output of the last one.</summary>
+	public static Host Level (string level, params string[] commands)
+	{
+		Host host = new Host (level);
+		host.Run (commands);
+		return host;
+	}
+
+	public static string Run (this Host host, params string[] commands)
+	{
+		string output = "";
+		foreach (string line in commands) output = host.Do (line);
+		return output;
+	}
+
+	public static GameObject Obj (string name) { return Host.Find (name); }
+
+	public static T Get<T> (string name) where T : UnityEngine.Object { return Host.Find (name).GetComponent<T> (); }
+
+	public static bool ExitOpen { get { return Get<Animator> ("Exit").triggers.Contains ("open"); } }
+
+	public static int Plays (string name) { return Get<AudioSource> (name).playCount; }
+}
