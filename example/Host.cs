@@ -17,6 +17,7 @@ public class Host
 		Input.acceleration = new Vector3 (0, 0, -1);
 		Application.levelBuilder = Scenes.Build;
 		Application.LoadLevel (level);
+		PlayerLoop.RunFrame ();
 	}
 
 	/// <summary>The first object of that name in the scene, active or not.</summary>
@@ -60,8 +61,9 @@ public class Host
 			}
 			PlayerLoop.RunFrame ();
 			return "";
-		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is MissingMethodException || e is ArgumentException) {
-			return "error: " + e.Message;
+		} catch (Exception e) {
+			// As Unity's console would, it tells of the error and goes on.
+			return "error: " + e.GetType ().Name + ": " + e.Message;
 		}
 	}
 

@@ -8,6 +8,8 @@ public static partial class Scenes
 {
 	static readonly Dictionary<string, Action> levels = new Dictionary<string, Action> {
 		{ "Viewport", Viewport },
+		{ "Level001", Level001 },
+		{ "Level002", Level002 },
 	};
 
 	public static IEnumerable<string> Names { get { return levels.Keys; } }

@@ -23,6 +23,18 @@ static class Play
 		return output;
 	}
 
+	/// <summary>A tap (press and release) on the screen point over that world point.</summary>
+	public static string Tap (this Host host, Vector3 world)
+	{
+		return host.Run (Down (world), "up");
+	}
+
+	/// <summary>The "down X Y" command over that world point.</summary>
+	public static string Down (Vector3 world)
+	{
+		return FormattableString.Invariant ($"down {512 + world.x * 100} {384 + world.y * 100}");
+	}
+
 	public static GameObject Obj (string name) { return Host.Find (name); }
 
 	public static T Get<T> (string name) where T : UnityEngine.Object { return Host.Find (name).GetComponent<T> (); }
