@@ -10,6 +10,8 @@ public static partial class Scenes
 		{ "Viewport", Viewport },
 		{ "Level001", Level001 },
 		{ "Level002", Level002 },
+		{ "Level012", Level012 },
+		{ "Level013", Level013 },
 	};
 
 	public static IEnumerable<string> Names { get { return levels.Keys; } }
