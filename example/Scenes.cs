@@ -12,6 +12,8 @@ public static partial class Scenes
 		{ "Level002", Level002 },
 		{ "Level012", Level012 },
 		{ "Level013", Level013 },
+		{ "Level014", Level014 },
+		{ "Level020", Level020 },
 	};
 
 	public static IEnumerable<string> Names { get { return levels.Keys; } }

@@ -35,6 +35,12 @@ static class Play
 		return FormattableString.Invariant ($"down {512 + world.x * 100} {384 + world.y * 100}");
 	}
 
+	/// <summary>Equal to a thousandth, as tweens land.</summary>
+	public static void Near (Vector3 expected, Vector3 actual)
+	{
+		Assert.True ((expected - actual).magnitude < 1e-3f, "expected " + expected + ", was " + actual);
+	}
+
 	public static GameObject Obj (string name) { return Host.Find (name); }
 
 	public static T Get<T> (string name) where T : UnityEngine.Object { return Host.Find (name).GetComponent<T> (); }
