@@ -13,6 +13,9 @@ public static partial class Scenes
 		{ "Level012", Level012 },
 		{ "Level013", Level013 },
 		{ "Level014", Level014 },
+		{ "Level015", Level015 },
+		{ "Level016", Level016 },
+		{ "Level018", Level018 },
 		{ "Level020", Level020 },
 	};
 
