@@ -17,6 +17,7 @@ public static partial class Scenes
 		{ "Level016", Level016 },
 		{ "Level018", Level018 },
 		{ "Level020", Level020 },
+		{ "Level021", Level021 },
 	};
 
 	public static IEnumerable<string> Names { get { return levels.Keys; } }
