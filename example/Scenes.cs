@@ -18,6 +18,8 @@ public static partial class Scenes
 		{ "Level018", Level018 },
 		{ "Level020", Level020 },
 		{ "Level021", Level021 },
+		{ "Level039", Level039 },
+		{ "Level053", Level053 },
 	};
 
 	public static IEnumerable<string> Names { get { return levels.Keys; } }
