@@ -26,6 +26,7 @@ public class Level015Desk : MonoBehaviour
 
     void OnTouchDown(Vector2 pos)
     {
+        isDragged = false;
         touchDownPosX = pos.x;
         touchDownPosY = pos.y;
     }

@@ -40,7 +40,7 @@ public class BoardTests
 	[Theory]
 	[InlineData ("Level015")]
 	[InlineData ("Level016")]
-	public void AShortDragOrASwipeWhileRollingIsIgnored (string level)
+	public void AShortDragASwipeWhileRollingOrATapIsIgnored (string level)
 	{
 		Host host = Play.Level (level);
 		host.Run (swipe (40, 0));
@@ -49,6 +49,8 @@ public class BoardTests
 		host.Run (swipe (88, 0));
 		host.Run (swipe (0, 100));
 		host.Run ("wait 1.5");
+		Play.Near (new Vector3 (2 - (level == "Level015" ? 0.4f : 0.3f), -2, 0), ball);
+		host.Run ("down 700 384", "up", "wait 1.5");
 		Play.Near (new Vector3 (2 - (level == "Level015" ? 0.4f : 0.3f), -2, 0), ball);
 		Assert.Equal (1, Play.Plays ("swipe"));
 	}
