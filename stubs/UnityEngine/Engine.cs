@@ -16,7 +16,7 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public Rect rect = new Rect (0, 0, 1, 1);
 
-		/// <summary>The first enabled camera on an active object.</summary>
+		/// <summary>The first camera of the scene on an active object.</summary>
 		public static Camera main { get { return FindObjectOfType<Camera> (); } }
 
 		float pixelsPerUnit { get { return rect.height * Screen.height / (2 * orthographicSize); } }

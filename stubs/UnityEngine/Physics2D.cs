@@ -65,11 +65,10 @@ namespace UnityEngine
 
 		public static Collider2D[] OverlapPointAll (Vector2 point)
 		{
-			Collider2D[] all = colliders ().FindAll (c => {
+			return colliders ().FindAll (c => {
 				Bounds b = c.bounds;
 				return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y;
 			}).ToArray ();
-			return all;
 		}
 
 		/// <summary>OnTriggerEnter2D to both sides of a pair that starts to overlap, OnTriggerExit2D when it stops.</summary>
