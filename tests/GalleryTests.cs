@@ -10,12 +10,10 @@ public class GalleryTests
 	static void aimAtSherife (Host host)
 	{
 		Bounds b = Play.Get<Collider2D> ("sherife").bounds;
-		for (int i = 0; i < 600; i++) {
-			host.Run ("wait 0.05");
+		host.WaitFor (() => {
 			Vector3 p = Play.Obj ("aim").transform.position;
-			if (p.x > b.min.x + 0.1f && p.x < b.max.x - 0.1f && p.y > b.min.y + 0.1f && p.y < b.max.y - 0.1f) return;
-		}
-		Assert.Fail ("the aim never came over the sheriff");
+			return p.x > b.min.x + 0.1f && p.x < b.max.x - 0.1f && p.y > b.min.y + 0.1f && p.y < b.max.y - 0.1f;
+		});
 	}
 
 	[Fact]

@@ -6,12 +6,6 @@ public class InventoryLevelTests
 {
 	static void tap (Host host, string name) { host.Tap (Play.Obj (name).transform.position); }
 
-	static void drag (Host host, string name, params Vector3[] to)
-	{
-		host.Run (Play.Down (Play.Obj (name).transform.position));
-		foreach (Vector3 p in to) host.Run (Play.Down (p).Replace ("down", "drag"));
-	}
-
 	static Entity[] inventory { get { return Play.Get<Inventory> ("Inventory").getEntity; } }
 
 	/// <summary>Moves the rock, picks up the parts and the sickle, cuts the reed: the rod is built.</summary>
@@ -37,7 +31,7 @@ public class InventoryLevelTests
 		Host host = buildTheRod ();
 		Assert.Empty (inventory);
 		Assert.True (Play.Obj ("fishingRod").activeSelf);
-		drag (host, "stone", new Vector3 (2, -2.5f, 0));
+		host.Drag ("stone", new Vector3 (2, -2.5f, 0));
 		host.Run ("up");
 		Assert.Equal (1, Play.Plays ("stone"));
 		tap (host, "worm");
@@ -48,7 +42,7 @@ public class InventoryLevelTests
 		host.Run ("send Items wormToHuck", "wait 0.1");
 		Assert.True (Play.Obj ("wormOnRoad").activeSelf);
 		Assert.Null (Play.Obj ("worm"));
-		drag (host, "fishingRod", new Vector3 (0.5f, -1.2f, 0));
+		host.Drag ("fishingRod", new Vector3 (0.5f, -1.2f, 0));
 		host.Run ("wait 1.1");
 		Assert.Equal (Play.Obj ("fishingRod").transform, Play.Obj ("fish").transform.parent);
 		Assert.False (Play.Obj ("wormOnRoad").activeSelf);
@@ -70,7 +64,7 @@ public class InventoryLevelTests
 		host.Run ("send Items clickToKey");
 		Assert.Null (Play.Obj ("key").transform.parent);
 		Assert.Equal (0f, Play.Obj ("doorlock").transform.position.z);
-		drag (host, "stone", new Vector3 (2, -2.5f, 0));
+		host.Drag ("stone", new Vector3 (2, -2.5f, 0));
 		host.Run ("up");
 		tap (host, "worm");
 		tap (host, "worm");
@@ -85,11 +79,11 @@ public class InventoryLevelTests
 	public void WaterFireVinesAndTheSkullOpenTheExit ()
 	{
 		Host host = Play.Level ("Level053");
-		drag (host, "skull", new Vector3 (-2, 1.5f, 0), vaza (2));
+		host.Drag ("skull", new Vector3 (-2, 1.5f, 0), vaza (2));
 		host.Run ("up", "wait 0.6");
 		Assert.True (Play.Obj ("light2").activeSelf);
 		Assert.Equal (-1f, Play.Obj ("waterIcon").transform.position.x);
-		drag (host, "fakel", vaza (4) - new Vector3 (0, 0.5f, 0));
+		host.Drag ("fakel", vaza (4) - new Vector3 (0, 0.5f, 0));
 		host.Run ("up", "wait 0.6");
 		Assert.True (Play.Obj ("light4").activeSelf);
 		Assert.Equal (3f, Play.Obj ("fire").transform.position.x);
@@ -98,7 +92,7 @@ public class InventoryLevelTests
 		host.Run ("send Items lianToVaza vaza3", "wait 0.1");
 		Assert.True (Play.Obj ("light3").activeSelf);
 		Assert.Empty (inventory);
-		drag (host, "skull", vaza (1));
+		host.Drag ("skull", vaza (1));
 		Assert.True (Play.Obj ("light1").activeSelf);
 		Assert.False (Play.Obj ("skull").activeSelf);
 		host.Run ("wait 2.1");
@@ -113,7 +107,7 @@ public class InventoryLevelTests
 	public void VinesAreRefusedOnAVaseWithWaterAndTheSkullWaitsForTheRest ()
 	{
 		Host host = Play.Level ("Level053");
-		drag (host, "skull", new Vector3 (-2, 1.5f, 0), vaza (3));
+		host.Drag ("skull", new Vector3 (-2, 1.5f, 0), vaza (3));
 		host.Run ("up", "wait 0.6");
 		Assert.Equal (1f, Play.Obj ("waterIcon").transform.position.x);
 		Assert.False (Play.Obj ("light2").activeSelf);
@@ -122,7 +116,7 @@ public class InventoryLevelTests
 		host.Run ("send Items lianToVaza vaza3", "send Items lianToVaza vaza2", "wait 0.1");
 		Assert.False (Play.Obj ("lian").activeSelf);
 		Assert.Single (inventory);
-		drag (host, "skull", vaza (1));
+		host.Drag ("skull", vaza (1));
 		host.Run ("up", "wait 3");
 		Assert.True (Play.Obj ("skull").activeSelf);
 		Assert.False (Play.Obj ("light1").activeSelf);

@@ -35,6 +35,20 @@ static class Play
 		return FormattableString.Invariant ($"down {512 + world.x * 100} {384 + world.y * 100}");
 	}
 
+	/// <summary>Presses on the object and drags the finger through those world points; the finger stays down.</summary>
+	public static void Drag (this Host host, string name, params Vector3[] to)
+	{
+		host.Run (Down (Obj (name).transform.position));
+		foreach (Vector3 p in to) host.Run (Down (p).Replace ("down", "drag"));
+	}
+
+	/// <summary>Runs frames until done, for 50 s at the most.</summary>
+	public static void WaitFor (this Host host, Func<bool> done)
+	{
+		for (int i = 0; i < 1000 && !done (); i++) host.Run ("wait 0.05");
+		Assert.True (done ());
+	}
+
 	/// <summary>Equal to a thousandth, as tweens land.</summary>
 	public static void Near (Vector3 expected, Vector3 actual)
 	{

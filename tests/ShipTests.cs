@@ -8,22 +8,14 @@ public class ShipTests
 	static Level012Controller ship { get { return Play.Get<Level012Controller> ("Items"); } }
 	static Level012Bochka bochka { get { return Play.Get<Level012Bochka> ("bochka"); } }
 
-	static void drag (Host host, string name, Vector3 to)
-	{
-		host.Run (Play.Down (Play.Obj (name).transform.position), Play.Down (to).Replace ("down", "drag"), "up");
-	}
-
 	static void placeAll (Host host)
 	{
-		drag (host, "core", new Vector3 (3.5f, 2, 0));
-		drag (host, "core2", new Vector3 (4.3f, 2, 0));
-		drag (host, "lifebuoy", new Vector3 (-4, 1.5f, 0));
-	}
-
-	static void waitFor (Host host, Func<bool> done)
-	{
-		for (int i = 0; i < 1000 && !done (); i++) host.Run ("wait 0.05");
-		Assert.True (done ());
+		host.Drag ("core", new Vector3 (3.5f, 2, 0));
+		host.Run ("up");
+		host.Drag ("core2", new Vector3 (4.3f, 2, 0));
+		host.Run ("up");
+		host.Drag ("lifebuoy", new Vector3 (-4, 1.5f, 0));
+		host.Run ("up");
 	}
 
 	[Fact]
@@ -32,10 +24,10 @@ public class ShipTests
 		Host host = Play.Level ("Level012", "wait 6");
 		placeAll (host);
 		Assert.True (Play.Get<BoxCollider2D> ("luk").enabled);
-		waitFor (host, () => Math.Abs (Play.Obj ("bochka").transform.position.x) > 1.5f);
+		host.WaitFor (() => Math.Abs (Play.Obj ("bochka").transform.position.x) > 1.5f);
 		host.Run ("send Items openTrum");
 		Assert.Equal (new[] { "openLuk" }, Play.Get<Animator> ("luk").triggers);
-		waitFor (host, () => ship.isBochkaToLuk);
+		host.WaitFor (() => ship.isBochkaToLuk);
 		Assert.True (Play.Obj ("trum_part").activeSelf);
 		host.Run ("wait 2");
 		Assert.Equal (new Vector3 (0, -2.5f, 0), Play.Obj ("bochka").transform.localPosition);
@@ -52,7 +44,8 @@ public class ShipTests
 	public void ABallDroppedAwayFromItsSlotFliesBack ()
 	{
 		Host host = Play.Level ("Level012");
-		drag (host, "core", new Vector3 (0, 0, 0));
+		host.Drag ("core", new Vector3 (0, 0, 0));
+		host.Run ("up");
 		Assert.True (Play.Get<Rigidbody2D> ("core").isKinematic);
 		host.Run ("wait 0.7");
 		Assert.Equal (new Vector3 (-4, -3, 0), Play.Obj ("core").transform.position);
@@ -66,18 +59,18 @@ public class ShipTests
 	{
 		Host host = Play.Level ("Level012");
 		placeAll (host);
-		waitFor (host, () => bochka.isCollisedWithTrum);
+		host.WaitFor (() => bochka.isCollisedWithTrum);
 		host.Run ("send Items openTrum");
 		Assert.Empty (Play.Get<Animator> ("luk").triggers);
 		Assert.False (ship.isLukOpen);
-		waitFor (host, () => !bochka.isCollisedWithTrum);
+		host.WaitFor (() => !bochka.isCollisedWithTrum);
 		Assert.False (ship.isBochkaToLuk);
 	}
 
 	/// <summary>Waits for the next pirate; the side he shows on.</summary>
 	static string nextPirate (Host host)
 	{
-		waitFor (host, () => Play.Obj ("pirate_left").activeSelf || Play.Obj ("pirate_right").activeSelf);
+		host.WaitFor (() => Play.Obj ("pirate_left").activeSelf || Play.Obj ("pirate_right").activeSelf);
 		return Play.Obj ("pirate_left").activeSelf ? "left" : "right";
 	}
 
@@ -112,7 +105,7 @@ public class ShipTests
 		Level013Wheel wheel = Play.Get<Level013Wheel> ("wheel");
 		Assert.Equal (0, wheel.dragCount);
 		Assert.False (Play.Get<BoxCollider2D> ("wheel").enabled);
-		waitFor (host, () => Play.Obj ("attack").activeSelf);
+		host.WaitFor (() => Play.Obj ("attack").activeSelf);
 		int shakes = 0;
 		bool tilted = false;
 		for (int i = 0; i < 60; i++) {
