@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static bool operator != (Vector2 a, Vector2 b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Vector2 && this == (Vector2)o; }
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode (); }
-		public override string ToString () { return string.Format ("({0:0.00}, {1:0.00})", x, y); }
 	}
 
 	public struct Vector3
