@@ -124,6 +124,11 @@ public class Level013Wheel : MonoBehaviour {
                     }
                 }
             }
+            else
+            {
+                isDragged = false;
+                return;
+            }
 
             // After a scoring swipe, the next pirate appears 2 to 3 s later; the int overload of
             // Random.Range excludes 4.

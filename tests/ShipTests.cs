@@ -96,6 +96,19 @@ public class ShipTests
 	}
 
 	[Fact]
+	public void AShortDragOrATapAfterItBringsNoSwipeAndNoExtraPirate ()
+	{
+		Host host = Play.Level ("Level013");
+		string side = nextPirate (host);
+		host.Run ("down 512 184", "drag 500 184", "up", side == "left" ? "down 560 184" : "down 440 184", "up");
+		Assert.Equal (0, Play.Get<Level013Wheel> ("wheel").dragCount);
+		host.Run ("wait 2");
+		swipe (host, side);
+		host.Run ("wait 5.5");
+		Assert.False (Play.Obj ("pirate_left").activeSelf || Play.Obj ("pirate_right").activeSelf);
+	}
+
+	[Fact]
 	public void AWrongOrShortSwipeCountsNothingAndThePirateAttacks ()
 	{
 		Host host = Play.Level ("Level013");
