@@ -114,9 +114,7 @@ public class Level021Brick : MonoBehaviour
 					// 0.5 + 0.25 + 1 = 2.75.
 					TweenPosition.Begin(gameObject,0,new Vector3(col.gameObject.transform.localPosition.x+col.gameObject.GetComponent<Collider2D>().bounds.size.x/2+0.25f+gameObject.GetComponent<Collider2D>().bounds.size.x/2,gameObject.transform.localPosition.y,gameObject.transform.localPosition.z));
 				}else{
-					// For a horizontal hit brick the width is divided by its size instead of 2;
-					// size must not be zero.
-					TweenPosition.Begin(gameObject,0,new Vector3(col.gameObject.transform.localPosition.x+col.gameObject.GetComponent<Collider2D>().bounds.size.x/col.gameObject.GetComponent<Level021Brick>().size+0.25f+gameObject.GetComponent<Collider2D>().bounds.size.x/2,gameObject.transform.localPosition.y,gameObject.transform.localPosition.z));
+					TweenPosition.Begin(gameObject,0,new Vector3(col.gameObject.transform.localPosition.x+col.gameObject.GetComponent<Collider2D>().bounds.size.x/2+0.25f+gameObject.GetComponent<Collider2D>().bounds.size.x/2,gameObject.transform.localPosition.y,gameObject.transform.localPosition.z));
 				}
 			}
 
@@ -124,14 +122,13 @@ public class Level021Brick : MonoBehaviour
 				if (col.gameObject.GetComponent<Level021Brick>().direction == "v") {
 					TweenPosition.Begin(gameObject,0,new Vector3(col.gameObject.transform.localPosition.x-col.gameObject.GetComponent<Collider2D>().bounds.size.x/2-0.25f-gameObject.GetComponent<Collider2D>().bounds.size.x/2,gameObject.transform.localPosition.y,gameObject.transform.localPosition.z));
 				}else{
-					TweenPosition.Begin(gameObject,0,new Vector3(col.gameObject.transform.localPosition.x-col.gameObject.GetComponent<Collider2D>().bounds.size.x/col.gameObject.GetComponent<Level021Brick>().size-0.25f-gameObject.GetComponent<Collider2D>().bounds.size.x/2,gameObject.transform.localPosition.y,gameObject.transform.localPosition.z));
+					TweenPosition.Begin(gameObject,0,new Vector3(col.gameObject.transform.localPosition.x-col.gameObject.GetComponent<Collider2D>().bounds.size.x/2-0.25f-gameObject.GetComponent<Collider2D>().bounds.size.x/2,gameObject.transform.localPosition.y,gameObject.transform.localPosition.z));
 				}
 			}
 			
 			if(isSwipeTop){
 				if (col.gameObject.GetComponent<Level021Brick>().direction == "v") {
-					// Here this brick's height is divided by its own size, unlike the other cases.
-					TweenPosition.Begin(gameObject,0,new Vector3(gameObject.transform.localPosition.x,col.gameObject.transform.localPosition.y-col.gameObject.GetComponent<Collider2D>().bounds.size.y/col.gameObject.GetComponent<Level021Brick>().size-0.25f-gameObject.GetComponent<Collider2D>().bounds.size.y/size,gameObject.transform.localPosition.z));
+					TweenPosition.Begin(gameObject,0,new Vector3(gameObject.transform.localPosition.x,col.gameObject.transform.localPosition.y-col.gameObject.GetComponent<Collider2D>().bounds.size.y/2-0.25f-gameObject.GetComponent<Collider2D>().bounds.size.y/2,gameObject.transform.localPosition.z));
 				}else{
 					TweenPosition.Begin(gameObject,0,new Vector3(gameObject.transform.localPosition.x,col.gameObject.transform.localPosition.y-col.gameObject.GetComponent<Collider2D>().bounds.size.y/2-0.25f-gameObject.GetComponent<Collider2D>().bounds.size.y/2,gameObject.transform.localPosition.z));
 				}
@@ -141,7 +138,7 @@ public class Level021Brick : MonoBehaviour
 				if (col.gameObject.GetComponent<Level021Brick>().direction == "v") {
 					TweenPosition.Begin(gameObject,0,new Vector3(gameObject.transform.localPosition.x,col.gameObject.transform.localPosition.y+col.gameObject.GetComponent<Collider2D>().bounds.size.y/2+0.25f+gameObject.GetComponent<Collider2D>().bounds.size.y/2,gameObject.transform.localPosition.z));
 				}else{
-					TweenPosition.Begin(gameObject,0,new Vector3(gameObject.transform.localPosition.x,col.gameObject.transform.localPosition.y+col.gameObject.GetComponent<Collider2D>().bounds.size.y/col.gameObject.GetComponent<Level021Brick>().size+0.25f+gameObject.GetComponent<Collider2D>().bounds.size.y/2,gameObject.transform.localPosition.z));
+					TweenPosition.Begin(gameObject,0,new Vector3(gameObject.transform.localPosition.x,col.gameObject.transform.localPosition.y+col.gameObject.GetComponent<Collider2D>().bounds.size.y/2+0.25f+gameObject.GetComponent<Collider2D>().bounds.size.y/2,gameObject.transform.localPosition.z));
 				}
 			}
 			isSwipeBottom = false;

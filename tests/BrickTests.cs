@@ -41,4 +41,20 @@ public class BrickTests
 		Assert.Null (Play.Obj ("key").transform.parent);
 		Assert.False (Play.Get<Entity> ("key").clickToPickUp);
 	}
+
+	[Fact]
+	public void ABrickOfThreeCellsStopsFlushBelowTheBrickAbove ()
+	{
+		Host host = Play.Level ("Level021");
+		// The board two rows taller; in the right column, button_v made three cells long and button_h stood upright two rows above it.
+		Play.Obj ("collider_top").transform.localPosition = new Vector3 (0, 2.775f, 0);
+		Play.Get<Level021Brick> ("button_v").size = 3;
+		Play.Get<BoxCollider2D> ("button_v").size = new Vector2 (0.35f, 1.55f);
+		Play.Obj ("button_v").transform.localPosition = new Vector3 (0.9f, -0.3f, 0);
+		Play.Get<Level021Brick> ("button_h").direction = "v";
+		Play.Get<BoxCollider2D> ("button_h").size = new Vector2 (0.35f, 0.95f);
+		Play.Obj ("button_h").transform.localPosition = new Vector3 (0.9f, 1.8f, 0);
+		host.Run ("down 602 354", "drag 602 390", "up", "wait 0.5");
+		Play.Near (new Vector3 (0.9f, 0.3f, 0), at ("button_v"));
+	}
 }
