@@ -77,6 +77,8 @@ public class Level018Ball : MonoBehaviour
 				isSwipeBottom = true;
 				isRunning = true;
 				swipeSource.Play();
+			} else {
+				controller.enableBallCollider();
 			}
 		} else {
 			// A tap without a drag releases the lock taken in OnTouchDown.
