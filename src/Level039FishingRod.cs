@@ -45,6 +45,7 @@ public class Level039FishingRod : MonoBehaviour {
 
 	void OnTouchUp()
 	{
+		CancelInvoke();
 		worms.GetComponent<BoxCollider2D>().enabled = false;
 		TweenPosition.Begin(gameObject, 0.5f, startPos);
 		isFishingRodInWater = false;
