@@ -80,7 +80,7 @@ public class Level018Ball : MonoBehaviour
 			} else {
 				controller.enableBallCollider();
 			}
-		} else {
+		} else if (isEnable && !isRunning) {
 			// A tap without a drag releases the lock taken in OnTouchDown.
 			controller.enableBallCollider();
 		}

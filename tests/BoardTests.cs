@@ -86,7 +86,8 @@ public class BoardTests
 	public void WhileOneBallIsTouchedTheOthersDoNotAnswer ()
 	{
 		Host host = Play.Level ("Level018", "down 312 384", "drag 400 384", "up");
-		host.Run ("down 312 484", "drag 400 484", "up", "wait 0.5");
+		host.Tap (Play.Obj ("red").transform.position);
+		host.Run ("down 312 484", "drag 400 484", "up", "down 312 484", "drag 400 484", "up", "wait 0.5");
 		Play.Near (new Vector3 (-2, 1, 0), Play.Obj ("yellow").transform.localPosition);
 		host.Run ("wait 1", "down 312 484", "drag 400 484", "up", "wait 1.5");
 		Play.Near (new Vector3 (1.5f, 1, 0), Play.Obj ("yellow").transform.localPosition);
