@@ -7,7 +7,7 @@ public class Level001Sherife : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		controller = GameObject.FindObjectOfType<Level001Controller>().GetComponent<Level001Controller>() as Level001Controller;
+		controller = GameObject.FindObjectOfType<Level001Controller>().GetComponent<Level001Controller>();
 	}
 
 	void OnTriggerEnter2D(Collider2D col){
