@@ -130,8 +130,8 @@ public class Level013Wheel : MonoBehaviour {
                 return;
             }
 
-            // After a scoring swipe, the next pirate appears 2 to 3 s later; the int overload of
-            // Random.Range excludes 4.
+            // After a scoring swipe, the LED comes back 2 to 3 s later (the int overload of
+            // Random.Range excludes 4), and the next pirate 4 s after that.
             Invoke("showLed", Random.Range(2, 4));
         }
     }
