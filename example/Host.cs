@@ -84,8 +84,8 @@ public class Host
 			go.activeInHierarchy ? "active" : "inactive", t.position, t.rotation.eulerAngles.z, t.lossyScale);
 		SpriteRenderer sr = go.GetComponent<SpriteRenderer> ();
 		if (sr != null) s.AppendFormat (" sprite {0}{1} color {2}", sr.sprite == null ? "none" : sr.sprite.name, sr.enabled ? "" : " (off)", sr.color);
-		foreach (Component c in new Component[] { go.GetComponent<BoxCollider2D> (), go.GetComponent<CircleCollider2D> (), go.GetComponent<PolygonCollider2D> () })
-			if (c != null) s.AppendFormat (" {0} {1}", c.GetType ().Name, ((Behaviour)c).enabled ? "on" : "off");
+		foreach (Behaviour c in new Behaviour[] { go.GetComponent<BoxCollider2D> (), go.GetComponent<CircleCollider2D> (), go.GetComponent<PolygonCollider2D> () })
+			if (c != null) s.AppendFormat (" {0} {1}", c.GetType ().Name, c.enabled ? "on" : "off");
 		Animator an = go.GetComponent<Animator> ();
 		if (an != null) s.AppendFormat (" triggers [{0}]", string.Join (",", an.triggers));
 		AudioSource au = go.GetComponent<AudioSource> ();

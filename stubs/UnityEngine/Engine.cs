@@ -146,7 +146,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray ())
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) list.Add ((MonoBehaviour)c);
+						if (c is MonoBehaviour b && b.enabled) list.Add (b);
 			return list;
 		}
 

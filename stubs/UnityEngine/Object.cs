@@ -31,7 +31,7 @@ namespace UnityEngine
 			GameObject copy = go.copyTree (null, map);
 			copy.name = go.name + "(Clone)";
 			foreach (var pair in map)
-				if (pair.Key is Component) copyFields ((Component)pair.Key, (Component)pair.Value, map);
+				if (pair.Key is Component from) copyFields (from, (Component)pair.Value, map);
 			return (T)map [original];
 		}
 

@@ -59,7 +59,7 @@ namespace UnityEngine
 			var list = new List<Collider2D> ();
 			foreach (GameObject go in PlayerLoop.objects)
 				foreach (Component c in go.components)
-					if (c is Collider2D && ((Collider2D)c).live) list.Add ((Collider2D)c);
+					if (c is Collider2D col && col.live) list.Add (col);
 			return list;
 		}
 
