@@ -28,16 +28,16 @@ public class Host
 
 	public string Do (string line)
 	{
-		string[] w = line.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0) return "";
+		string[] words = line.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return "";
 		try {
-			switch (w [0]) {
+			switch (words [0]) {
 			case "down":
-				Input.mousePosition = new Vector3 (number (w [1]), number (w [2]), 0);
+				Input.mousePosition = new Vector3 (number (words [1]), number (words [2]), 0);
 				Input.SetButton (true);
 				break;
 			case "drag":
-				Input.mousePosition = new Vector3 (number (w [1]), number (w [2]), 0);
+				Input.mousePosition = new Vector3 (number (words [1]), number (words [2]), 0);
 				break;
 			case "up":
 				Input.SetButton (false);
@@ -48,14 +48,14 @@ public class Host
 				Input.acceleration = new Vector3 (0, 0, -1);
 				return "";
 			case "wait":
-				PlayerLoop.Run (number (w [1]));
+				PlayerLoop.Run (number (words [1]));
 				return "";
 			case "send":
-				object arg = w.Length > 3 ? found (w [3]) : null;
-				found (w [1]).SendMessage (w [2], arg, SendMessageOptions.RequireReceiver);
+				object arg = words.Length > 3 ? found (words [3]) : null;
+				found (words [1]).SendMessage (words [2], arg, SendMessageOptions.RequireReceiver);
 				return "";
 			case "show":
-				return string.Join ("\n", PlayerLoop.Objects.Where (o => o.name == w [1]).Select (show).DefaultIfEmpty ("no object " + w [1]));
+				return string.Join ("\n", PlayerLoop.Objects.Where (o => o.name == words [1]).Select (show).DefaultIfEmpty ("no object " + words [1]));
 			default:
 				return "unknown command: " + line;
 			}
