@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Job 1: the sheriff. `send Items startFire`, then `send Items fire2` when the aim is over him.</summary>
+	/// <summary>The sheriff. `send Items startFire`, then `send Items fire2` when the aim is over him.</summary>
 	static void Level001 ()
 	{
 		room ();
@@ -16,7 +16,7 @@ public static partial class Scenes
 		sherife.add<Level001Sherife> ().sprSherife = new Sprite ("sherife_shot");
 	}
 
-	/// <summary>Job 2: the shooting gallery. `send Items showGun`, then tap the cowboys as they pop up.</summary>
+	/// <summary>The shooting gallery. `send Items showGun`, then tap the cowboys as they pop up.</summary>
 	static void Level002 ()
 	{
 		room ();

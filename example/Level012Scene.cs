@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>
-	/// Job 3: the ship. Drag the cannonballs onto their slots (top right) and the lifebuoy onto "lifebuoy2"
+	/// The ship. Drag the cannonballs onto their slots (top right) and the lifebuoy onto "lifebuoy2"
 	/// (top left); then `send Items openTrum` opens the hatch, the barrel drops into the hold, and
 	/// `send Items openTrum` closes it.
 	/// </summary>

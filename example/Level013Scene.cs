@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Job 4: the wheel. When a pirate shows (`show pirate_left`, `show pirate_right`), swipe the wheel to his side.</summary>
+	/// <summary>The wheel. When a pirate shows (`show pirate_left`, `show pirate_right`), swipe the wheel to his side.</summary>
 	static void Level013 ()
 	{
 		room ();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Job 5: the pump. Drag the handle onto the pump, stroke it (press, drag right, let go), `send Items showHose`, stroke on.</summary>
+	/// <summary>The pump. Drag the handle onto the pump, stroke it (press, drag right, let go), `send Items showHose`, stroke on.</summary>
 	static void Level014 ()
 	{
 		room ();

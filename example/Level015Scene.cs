@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>
-	/// Jobs 6 and 7: the ball boards. Swipe on the board (right, up, left: "down 512 384", "drag 600 384", "up")
+	/// The ball boards. Swipe on the board (right, up, left: "down 512 384", "drag 600 384", "up")
 	/// to roll the ball from the bottom left past two blocks to "exit" at the top left.
 	/// </summary>
 	static void Level015 ()

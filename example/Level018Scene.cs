@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>
-	/// Job 8: the colour balls. Swipe each ball into the cell of its colour: red right; yellow right (it stops
+	/// The colour balls. Swipe each ball into the cell of its colour: red right; yellow right (it stops
 	/// at the purple cell), then up; purple right (to the wall), then down.
 	/// </summary>
 	static void Level018 ()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Job 9: the basket. `send Items onSwordClick`, `send Items hideRope`, `shake`, then `send Items openDoor` (the key on the lock).</summary>
+	/// <summary>The basket. `send Items onSwordClick`, `send Items hideRope`, `shake`, then `send Items openDoor` (the key on the lock).</summary>
 	static void Level020 ()
 	{
 		room ();

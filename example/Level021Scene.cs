@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>
-	/// Job 10: the sliding bricks, on a board of 4 x 4 cells of 0.6. Slide "button_h" left, "button_v" down,
+	/// The sliding bricks, on a board of 4 x 4 cells of 0.6. Slide "button_h" left, "button_v" down,
 	/// then "button_boss" right to the wall; tap the fallen key, `send Items hideDesk`, `send Items openDoor`.
 	/// </summary>
 	static void Level021 ()

@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>
-	/// Job 11: fishing. The rock hides the line, the reed the stick, the stone the worm. Pick things up with a
+	/// Fishing. The rock hides the line, the reed the stick, the stone the worm. Pick things up with a
 	/// tap, tap one in the inventory to hold it, and send what the scene wires (see the README).
 	/// </summary>
 	static void Level039 ()

@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>
-	/// Job 12: the vases, in a row at y -1.5 (vaza1 to vaza4 from the left). Fill the skull at the water and
+	/// The vases, in a row at y -1.5 (vaza1 to vaza4 from the left). Fill the skull at the water and
 	/// drop it on vaza2, drop the torch's fire on vaza4, use the vines on vaza3 (`send Items lianToVaza vaza3`),
 	/// then drop the skull on vaza1.
 	/// </summary>

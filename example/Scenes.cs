@@ -86,7 +86,7 @@ public static partial class Scenes
 		make ("Exit", 0, 2.5f, null, 1).with<Exit> ().with<Animator> ();
 	}
 
-	/// <summary>Job 13: a viewport camera that fits itself to the screen box between two markers (drag them to move it).</summary>
+	/// <summary>A viewport camera that fits itself to the screen box between two markers (drag them to move it).</summary>
 	static void Viewport ()
 	{
 		Camera main = camera ().GetComponent<Camera> ();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6, 7 and 8: the ball boards and the colour balls.</summary>
+/// <summary>The ball boards and the colour balls.</summary>
 public class BoardTests
 {
 	static string[] swipe (int dx, int dy)

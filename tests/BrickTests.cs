@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the sliding bricks.</summary>
+/// <summary>The sliding bricks.</summary>
 public class BrickTests
 {
 	static Vector3 at (string name) { return Play.Obj (name).transform.localPosition; }

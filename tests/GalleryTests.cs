@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 and 2: the sheriff and the shooting gallery.</summary>
+/// <summary>The sheriff and the shooting gallery.</summary>
 public class GalleryTests
 {
 	/// <summary>Waits until the wandering aim is over the sheriff.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 and 12: fishing and the vases, with the things carried in the inventory.</summary>
+/// <summary>Fishing and the vases, with the things carried in the inventory.</summary>
 public class InventoryLevelTests
 {
 	static void tap (Host host, string name) { host.Tap (Play.Obj (name).transform.position); }

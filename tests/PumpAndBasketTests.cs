@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 and 9: the pump and the basket.</summary>
+/// <summary>The pump and the basket.</summary>
 public class PumpAndBasketTests
 {
 	const string stroke = "down 664 508|drag 690 508|up|wait 0.5";

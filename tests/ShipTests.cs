@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3 and 4: the ship and the wheel.</summary>
+/// <summary>The ship and the wheel.</summary>
 public class ShipTests
 {
 	static Level012Controller ship { get { return Play.Get<Level012Controller> ("Items"); } }
