@@ -8,7 +8,7 @@ using Xunit;
 
 static class Play
 {
-	/// <summary>Loads the level and runs the commands; the output of the last one.</summary>
+	/// <summary>Loads the level and runs the commands.</summary>
 	public static Host Level (string level, params string[] commands)
 	{
 		Host host = new Host (level);
