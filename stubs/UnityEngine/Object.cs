@@ -186,7 +186,6 @@ namespace UnityEngine
 			string key = type.FullName + "." + methodName;
 			MethodInfo m;
 			if (!methods.TryGetValue (key, out m)) {
-				m = null;
 				for (Type t = type; t != null && m == null; t = t.BaseType)
 					foreach (MethodInfo mi in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (mi.Name == methodName && mi.GetParameters ().Length <= 1) { m = mi; break; }
